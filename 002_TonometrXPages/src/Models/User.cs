@@ -1,0 +1,7 @@
+namespace TonometrX.Models
+{
+    public class User
+    {
+        public string PIN { get; set; }
+    }
+}
