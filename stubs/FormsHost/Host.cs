@@ -114,6 +114,8 @@ namespace FormsHost
         }
 
         public override void Post(SendOrPostCallback d, object state) => queue.Add(() => d(state));
+        // Async void handlers count as operations; their ends are queued, so the pump in Do runs
+        // until each handler has finished.
         public override void OperationStarted() => operations++;
         public override void OperationCompleted() => queue.Add(() => operations--);
 
