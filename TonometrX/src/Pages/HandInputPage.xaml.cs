@@ -31,8 +31,7 @@ namespace TonometrX.Pages
             int.TryParse(SysValue.Text, out isys);
             int.TryParse(DiaValue.Text, out idia);
             int.TryParse(PulValue.Text, out ipul);
-            var service = new Services.DBService();
-            
+
             // Only upper and lower pressure are required; pulse may stay zero and is still saved.
             if (isys == 0 || idia == 0)
             {
