@@ -63,7 +63,7 @@ namespace TonometrX.Pages
                 RequiredDia.IsVisible = false;
                 lblDia.TextColor = Color.Black;
 
-                var DBService = new DBService();
+                var dbService = new DBService();
                 // Anonymous readings are stored under the name "User", and that same name later
                 // decides whether to send.
                 string name = UserService.IsSet ? UserService.User.PIN : "User";
@@ -75,7 +75,7 @@ namespace TonometrX.Pages
                     Pulse = ipul,
                     Name = name
                 };
-                DBService.Insert(data);
+                dbService.Insert(data);
 
                 if (name != "User")
                 {
